@@ -25,10 +25,10 @@ namespace AlraLio.Localization.Example
             Console.WriteLine("Culture: " + CultureManager.Culture.Name);
             Console.WriteLine("Asian characters: " + CultureManager.IsCurrentCultureAsianCharacters());
 
-            ExampleBundle bundle = new ExampleBundle();
+            IResourceBundle bundle = new ExampleBundle();
             for (int i = 1; i < args.Length; i++)
             {
-                Console.WriteLine(args[i] + " (exists: " + bundle.KeyExists(args[i]) + "): " + bundle.GetString(args[i]));
+                Console.WriteLine(args[i] + " (exists: " + bundle.KeyExists(args[i]) + "): " + bundle.GetTranslatedString(args[i]));
             }
         }
     }

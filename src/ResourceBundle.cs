@@ -6,7 +6,7 @@ using System.Reflection;
 
 namespace AlraLio.Localization
 {
-    public abstract class ResourceBundle
+    public abstract class ResourceBundle : IResourceBundle
     {
         /// <summary>
         /// for caching our items and making it so we don't need
@@ -78,6 +78,16 @@ namespace AlraLio.Localization
             }
 
             return translatedString;
+        }
+
+        /// <summary>
+        /// The text for the given key, as GetString gives it
+        /// </summary>
+        /// <param name="key">key to be retrieved</param>
+        /// <returns>translated string based on key</returns>
+        public string GetTranslatedString(string key)
+        {
+            return GetString(key);
         }
 
         /// <summary>

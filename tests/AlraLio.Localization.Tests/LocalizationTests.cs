@@ -86,6 +86,17 @@ namespace AlraLio.Localization.Tests
         }
 
         [Fact]
+        public void BundleWorksThroughIResourceBundle()
+        {
+            CultureManager.SetCurrentCulture(new CultureInfo("fr-FR"));
+            IResourceBundle bundle = new TestBundle();
+            Assert.Equal("Bonjour", bundle.GetTranslatedString("Greeting"));
+            Assert.Equal("Missing string: NoSuchKey", bundle.GetTranslatedString("NoSuchKey"));
+            Assert.True(bundle.KeyExists("Greeting"));
+            Assert.False(bundle.KeyExists("NoSuchKey"));
+        }
+
+        [Fact]
         public void GetManifestResourceStreamReadsBundleAssembly()
         {
             using (System.IO.Stream stream = new TestBundle().GetManifestResourceStream("AlraLio.Localization.Tests.TestStrings.resources"))
