@@ -40,15 +40,13 @@ namespace AlraLio.Localization
         /// <param name="thread"></param>
         public static void SetThreadCulture(CultureInfo ci, Thread thread)
         {
-            // Reads the static Culture rather than the ci argument, so the parameter is ignored
-            // and the thread always gets the last culture passed to SetCurrentCulture.
-            if (!Culture.IsNeutralCulture)
+            if (!ci.IsNeutralCulture)
             {
                 // Current Culture won't change if culture is a neutral culture
-                thread.CurrentCulture = Culture;
+                thread.CurrentCulture = ci;
             }
             // UI culture accepts neutral cultures, so it is always set and drives resource lookup.
-            thread.CurrentUICulture = Culture;
+            thread.CurrentUICulture = ci;
         }
 
         /// <summary>

@@ -53,6 +53,25 @@ namespace AlraLio.Localization.Tests
         }
 
         [Fact]
+        public void SetThreadCultureAppliesCulturePassed()
+        {
+            CultureManager.SetCurrentCulture(new CultureInfo("fr-FR"));
+            CultureInfo german = new CultureInfo("de-DE");
+            CultureInfo culture = null;
+            CultureInfo uiCulture = null;
+            Thread thread = new Thread(() =>
+            {
+                culture = CultureInfo.CurrentCulture;
+                uiCulture = CultureInfo.CurrentUICulture;
+            });
+            CultureManager.SetThreadCulture(german, thread);
+            thread.Start();
+            thread.Join();
+            Assert.Equal(german, culture);
+            Assert.Equal(german, uiCulture);
+        }
+
+        [Fact]
         public void IsCurrentCultureAsianCharactersFollowsUICulture()
         {
             CultureManager.SetCurrentCulture(new CultureInfo("ja-JP"));
