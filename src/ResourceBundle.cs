@@ -64,14 +64,14 @@ namespace AlraLio.Localization
                 if (ShouldThrowIfKeyNotFound())
                     throw;
                 else
-                    translatedString = string.Format(AlraLio.Localization.ResourceBundleAlraLioLocalization.GetResourceBundleAlraLioLocalization().GetString("Invalid.Key"), strKey);
+                    translatedString = string.Format(ResourceBundleAlraLioLocalization.GetResourceBundleAlraLioLocalization().GetString("Invalid.Key"), strKey);
             }
 
             // A null result means the resource set loaded but has no such key; the placeholder is
             // built first so the exception carries the same message.
             if (translatedString == null)
             {
-                translatedString = string.Format(AlraLio.Localization.ResourceBundleAlraLioLocalization.GetResourceBundleAlraLioLocalization().GetString("Invalid.Key"), strKey);
+                translatedString = string.Format(ResourceBundleAlraLioLocalization.GetResourceBundleAlraLioLocalization().GetString("Invalid.Key"), strKey);
 
                 if (ShouldThrowIfKeyNotFound())
                     throw new ApplicationException(translatedString);
