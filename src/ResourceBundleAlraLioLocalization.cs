@@ -10,7 +10,7 @@ namespace AlraLio.Localization
     /// </summary>
     public class ResourceBundleAlraLioLocalization : ResourceBundle
     {
-        #region static Singleton components and RESX_LOCATION
+        #region static Singleton components
         private static ResourceBundleAlraLioLocalization m_resourceBundle;
         #endregion
 
